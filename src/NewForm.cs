@@ -74,9 +74,9 @@ namespace HotKeyApp
                     // Drops the last four characters as an extension, so "run.txt" lists as "run".
                     // A name under four characters throws, and the empty catch ends the listing
                     // there.
-                    ScriptcomboBox.Items.Add(FI.ToString().Substring(0, FI.ToString().Length - 4));
+                    ScriptcomboBox.Items.Add(FI.Name.Substring(0, FI.Name.Length - 4));
                     // Set on each pass, so the last file listed ends up selected.
-                    ScriptcomboBox.Text = FI.ToString().Substring(0, FI.ToString().Length - 4);
+                    ScriptcomboBox.Text = FI.Name.Substring(0, FI.Name.Length - 4);
                 }
             }
             catch (Exception)
@@ -84,17 +84,18 @@ namespace HotKeyApp
             }
         }
         /// <summary>
-        /// Appends without clearing, so a second call lists each script twice.
+        /// Lists the scripts again, each once.
         /// </summary>
         public void GetAllScriptName()
         {
+            ScriptcomboBox.Items.Clear();
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Application.StartupPath + @"\script");
             try
             {
                 foreach (System.IO.FileInfo FI in di.GetFiles("*.*"))
                 {
-                    ScriptcomboBox.Items.Add(FI.ToString().Substring(0, FI.ToString().Length - 4));
-                    ScriptcomboBox.Text = FI.ToString().Substring(0, FI.ToString().Length - 4);
+                    ScriptcomboBox.Items.Add(FI.Name.Substring(0, FI.Name.Length - 4));
+                    ScriptcomboBox.Text = FI.Name.Substring(0, FI.Name.Length - 4);
                 }
             }
             catch (Exception)

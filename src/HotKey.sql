@@ -1,0 +1,1 @@
+CREATE TABLE HotKey (ID TEXT, 字母 TEXT, 控制 TEXT, Ctrl TEXT, Win TEXT, 执行 TEXT);
