@@ -127,17 +127,17 @@ namespace HotKeyApp
                         return;
                     }
                 }
-                // Counting only after the clash check means mynum equals the row count once the
-                // loop ends.
-                mynum++;
+                // mynum ends as the highest stored ID: once a row is deleted, the row count would
+                // give an ID that is still stored.
+                mynum = Math.Max(mynum, int.Parse(reader["ID"].ToString()));
             }
 
-            // The new ID comes from the row count, so five stored rows give "6".
+            // The new ID is one past the highest stored ID, so stored IDs 1 and 5 give "6".
             long Id = mynum + 1;
             string Id_s = Id.ToString();
                       
-            // If the modifier text matches none of the four labels, no list row is added and sql
-            // stays empty.
+            // If the modifier text matches none of the four labels, nothing is added and the user
+            // is asked to pick one.
             string sql = "";
             if (this.KzCombox.Text == "无")
             {
@@ -166,6 +166,13 @@ namespace HotKeyApp
                 Twlt.SubItems.Add(this.ZiMuCombo.Text);
                 Twlt.SubItems.Add(ScriptcomboBox.Text);
                 sql = "INSERT INTO HotKey (字母, 控制, Ctrl, Win, ID,执行) Values (?,'3', 'John Doe', 'CTO',?,?)";
+            }
+            else
+            {
+                MessageBox.Show("请选择控制键");
+                reader.Close();
+                conn.Close();
+                return;
             }
             cmd.CommandText = sql;
             // OLE DB binds the ? markers by position and ignores these names, so the Add order

@@ -482,11 +482,16 @@ namespace HotKeyApp
 
         private void SaveScriptToolBar_Click(object sender, EventArgs e)
         {
-            // Only an exactly empty name is rejected; a name of spaces still reaches the file
-            // path.
+            // An empty name, or one with a character that a file name can't hold, is rejected; a
+            // name of spaces still reaches the file path.
             if (this.ScriptName.Text == "")
             {
                 MessageBox.Show("请输入脚本名称");
+                return;
+            }
+            if (this.ScriptName.Text.IndexOfAny(new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|' }) >= 0)
+            {
+                MessageBox.Show("脚本名称不能含有 \\ / : * ? \" < > |");
                 return;
             }
             string content = "";

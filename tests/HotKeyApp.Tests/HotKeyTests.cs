@@ -37,7 +37,7 @@ namespace HotKeyApp.Tests
         }
 
         [Fact]
-        public void ASameKeyWithTheSameModifierIsRefused()
+        public void ASameKeyWithTheSameModifierOrAnUnknownModifierIsRefused()
         {
             Store("1", "f5", "0", "a");
             Store("2", "f5", "2", "b");
@@ -47,6 +47,8 @@ namespace HotKeyApp.Tests
             Find<ComboBox>(newForm, "ZiMuCombo").Text = "f5";
 
             Assert.Equal("你定义的热键已经存在，请重新选择", MessageOf(() => Find<Button>(newForm, "button1").PerformClick()));
+            Find<ComboBox>(newForm, "KzCombox").Text = "Shift";
+            Assert.Equal("请选择控制键", MessageOf(() => Find<Button>(newForm, "button1").PerformClick()));
 
             Assert.Equal(2, Rows().Count);
             Assert.Equal(2, Find<ListView>(main, "listView1").Items.Count);
