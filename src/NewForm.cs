@@ -141,30 +141,30 @@ namespace HotKeyApp
             string sql = "";
             if (this.KzCombox.Text == "无")
             {
-                ListViewItem Twlt = myList.Items.Add("无");
-                Twlt.SubItems.Add(this.ZiMuCombo.Text);
-                Twlt.SubItems.Add(ScriptcomboBox.Text);                
+                ListViewItem item = myList.Items.Add("无");
+                item.SubItems.Add(this.ZiMuCombo.Text);
+                item.SubItems.Add(ScriptcomboBox.Text);                
                 sql = "INSERT INTO HotKey (字母, 控制, Ctrl, Win, ID,执行) Values (?,'0', 'John Doe', 'CTO',?,?)";
             }
             else if (this.KzCombox.Text == "Ctrl键")
             {
-                ListViewItem Twlt = myList.Items.Add("Ctrl");
-                Twlt.SubItems.Add(this.ZiMuCombo.Text);
-                Twlt.SubItems.Add(ScriptcomboBox.Text);
+                ListViewItem item = myList.Items.Add("Ctrl");
+                item.SubItems.Add(this.ZiMuCombo.Text);
+                item.SubItems.Add(ScriptcomboBox.Text);
                 sql = "INSERT INTO HotKey (字母, 控制, Ctrl, Win, ID,执行) Values (?,'1', 'John Doe', 'CTO',?,?)";
             }
             else if (this.KzCombox.Text == "Alt键")
             {
-                ListViewItem Twlt = myList.Items.Add("Alt");
-                Twlt.SubItems.Add(this.ZiMuCombo.Text);
-                Twlt.SubItems.Add(ScriptcomboBox.Text);
+                ListViewItem item = myList.Items.Add("Alt");
+                item.SubItems.Add(this.ZiMuCombo.Text);
+                item.SubItems.Add(ScriptcomboBox.Text);
                 sql = "INSERT INTO HotKey (字母, 控制, Ctrl, Win, ID,执行) Values (?,'2', 'John Doe', 'CTO',?,?)";
             }
             else if (this.KzCombox.Text == "Ctrl键与Alt键")
             {
-                ListViewItem Twlt = myList.Items.Add("Ctrl+Alt");
-                Twlt.SubItems.Add(this.ZiMuCombo.Text);
-                Twlt.SubItems.Add(ScriptcomboBox.Text);
+                ListViewItem item = myList.Items.Add("Ctrl+Alt");
+                item.SubItems.Add(this.ZiMuCombo.Text);
+                item.SubItems.Add(ScriptcomboBox.Text);
                 sql = "INSERT INTO HotKey (字母, 控制, Ctrl, Win, ID,执行) Values (?,'3', 'John Doe', 'CTO',?,?)";
             }
             else
