@@ -199,10 +199,10 @@ namespace HotKeyApp
 
         private void New_Script_Click(object sender, EventArgs e)
         {
-            NewScriptForm NewScriptForm = new NewScriptForm(this);
+            NewScriptForm newScriptForm = new NewScriptForm(this);
             this.Hide();
             myForm.Hide();
-            NewScriptForm.Show();
+            newScriptForm.Show();
         }
 
         public void ReturnMain(string str)
@@ -215,10 +215,10 @@ namespace HotKeyApp
 
         private void New_Script_Click_1(object sender, EventArgs e)
         {
-            NewScriptForm NewScriptForm = new NewScriptForm(this);
+            NewScriptForm newScriptForm = new NewScriptForm(this);
             this.Hide();
             myForm.Hide();
-            NewScriptForm.Show();
+            newScriptForm.Show();
         }
     }
 }
