@@ -111,7 +111,7 @@ namespace HotKeyApp
             OleDbCommand cmd = new OleDbCommand("SELECT  * FROM HotKey", conn);
             conn.Open();
             OleDbDataReader reader = cmd.ExecuteReader();
-            int mynum = 0;
+            int highestId = 0;
             while (reader.Read())
             {
                 if (this.ZiMuCombo.Text == reader["字母"].ToString())
@@ -127,14 +127,13 @@ namespace HotKeyApp
                         return;
                     }
                 }
-                // mynum ends as the highest stored ID: once a row is deleted, the row count would
-                // give an ID that is still stored.
-                mynum = Math.Max(mynum, int.Parse(reader["ID"].ToString()));
+                // Not the row count: once a row is deleted, the row count would give an ID that is
+                // still stored.
+                highestId = Math.Max(highestId, int.Parse(reader["ID"].ToString()));
             }
 
             // The new ID is one past the highest stored ID, so stored IDs 1 and 5 give "6".
-            long Id = mynum + 1;
-            string Id_s = Id.ToString();
+            string id = (highestId + 1).ToString();
                       
             // If the modifier text matches none of the four labels, nothing is added and the user
             // is asked to pick one.
@@ -178,7 +177,7 @@ namespace HotKeyApp
             // OLE DB binds the ? markers by position and ignores these names, so the Add order
             // must stay key, id, script.
             cmd.Parameters.AddWithValue("@key", this.ZiMuCombo.Text);
-            cmd.Parameters.AddWithValue("@id", Id_s);
+            cmd.Parameters.AddWithValue("@id", id);
             cmd.Parameters.AddWithValue("@script", ScriptcomboBox.Text);
             // The open reader holds the connection, so it must be closed before the insert runs on
             // it.
